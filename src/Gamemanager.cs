@@ -388,8 +388,7 @@ public class Gamemanager : MonoBehaviour {
         if (PlayerPrefs.GetInt("truckSelected") == 6)
         {
             truckBody[5].SetActive(true);
-            // Truck 6 uses Steering[15], so the Steering array must have at least 16 entries.
-            Steering[15].SetActive(true);
+            Steering[5].SetActive(true);
             playerSControl.DB = 5;
 
         }
@@ -487,8 +486,8 @@ public class Gamemanager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Level N is won on the Nth kill, so the check is N - 1. Level 7 calls levelCompleat directly;
-    /// the others go through the player controller. Level 10 finishes nothing here.
+    /// Level N is won on the Nth kill, so the check is N - 1; every level goes through the player
+    /// controller.
     /// </summary>
     public void enemyDestroied()
     {
@@ -545,8 +544,7 @@ public class Gamemanager : MonoBehaviour {
         {
             if (enemyDestroiedCount > 6)
             {
-              
-                levelCompleat();
+               playerSControl.gameCompleat();
             }
         }
 
@@ -566,9 +564,9 @@ public class Gamemanager : MonoBehaviour {
         }
         if (level_loaded == 10)
         {
-            if (enemyDestroiedCount > 10)
+            if (enemyDestroiedCount > 9)
             {
-                
+               playerSControl.gameCompleat();
             }
         }
     }

@@ -83,6 +83,7 @@ public class ManMenueManager : MonoBehaviour
 		if (PlayerPrefs.GetInt("nextLevel")>1 )
 		{
 			LEVEL_NEXT = PlayerPrefs.GetInt ("nextLevel");
+			fromNext ();
 			PlayerPrefs.SetInt ("nextLevel", 0);
 			Stages.SetActive (true);
 			man_panal.SetActive (false);

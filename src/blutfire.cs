@@ -11,7 +11,7 @@ public class blutfire : MonoBehaviour
     public Transform bullet;
     public Transform rocketShot;
     public Transform muzzle;
-    public float fireRate = 0.1f;
+    public float fireRate = 0.05f;
     public float rocketRate = 1f;
     public float rocketTime = 10f;
     [HideInInspector]

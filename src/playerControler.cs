@@ -80,6 +80,7 @@ public class playerControler : MonoBehaviour
     {
         gamemanager = GameObject.Find("Game manager").GetComponent<Gamemanager>();
         hit_sound = GetComponent<AudioSource>();
+        lastPosition = transform.position;
     }
 
     // Update is called once per frame
@@ -169,6 +170,9 @@ public class playerControler : MonoBehaviour
             }
 
         }
+
+        distanceTravelled += Vector3.Distance(transform.position, lastPosition);
+        lastPosition = transform.position;
 
         // Fires once, 200 units before MaxDistance, and places the finish line 190 units ahead of
         // the truck.
