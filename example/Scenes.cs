@@ -142,7 +142,7 @@ public static class Scenes
         coin.AddComponent<Renderer>();
         GameObject pickup = Box(Make("rocket", prefabs), 1, 1, 1, true);
         pickup.AddComponent<rocket>();
-        GameObject shot = Box(Make("bullet", prefabs, true, "bullet"), 0.5f, 0.5f, 1);
+        GameObject shot = Box(Make("bullet", prefabs, true, "bullet"), 1, 1, 1);
         shot.AddComponent<bullet>().spark = Make("spark", shot, false);
         GameObject rocketShot = Box(Make("rocket shot", prefabs, true, "rocket"), 0.5f, 0.5f, 1);
         rocketShot.AddComponent<bullet>().spark = Make("spark", rocketShot, false);
