@@ -39,7 +39,7 @@ namespace UnityEngine
         /// <summary>Where Debug.Log, print and the scripts' exceptions go.</summary>
         public static TextWriter Log = Console.Error;
 
-        public static int loadedLevel { get; private set; }
+        internal static int loadedLevel { get; private set; }
         /// <summary>Set by Application.Quit: the host's loop ends.</summary>
         public static bool quit { get; internal set; }
         public static IEnumerable<GameObject> Objects => objects;
