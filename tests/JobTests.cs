@@ -182,7 +182,7 @@ public class JobTests : Play
         Stage(5);
         Do("tap tild", "hold acclarationbtn");
         int mostTraffic = 0;
-        bool coinAhead = false, pickupAhead = false;
+        bool coinAhead = false, pickupAhead = false, wreck = false;
         for (int i = 0; i < 48; i++)
         {
             Do("wait 0.5");
@@ -195,6 +195,9 @@ public class JobTests : Play
             Assert.All(coins, coin => Assert.True(coin.transform.position.z > z - 150));
             coinAhead |= coins.Any(coin => coin.transform.position.z > z);
             pickupAhead |= Host.Objects.Any(o => o.name == "rocket(Clone)" && o.transform.position.z > z);
+            GameObject[] wrecks = Host.Objects.Where(o => o.name == "wreck(Clone)").ToArray();
+            wreck |= wrecks.Length > 0;
+            Assert.All(wrecks, w => Assert.True(w.transform.position.z > z - 20));
             GameObject[] roads = GameObject.FindGameObjectsWithTag("road");
             Assert.InRange(roads.Length, 2, 4);
             Assert.Contains(roads, road => road.transform.position.z > z + 100);
@@ -202,7 +205,7 @@ public class JobTests : Play
             Assert.Equal(-12, Find("Main Camera").transform.position.z - z, 1);
         }
         Assert.InRange(mostTraffic, 1, 15);
-        Assert.True(coinAhead && pickupAhead);
+        Assert.True(coinAhead && pickupAhead && wreck);
         Assert.Null(Find("finish line(Clone)"));
         Do("wait 2");
         Assert.True(Find("finish line(Clone)").transform.position.z > Truck.transform.position.z);
