@@ -102,7 +102,19 @@ namespace UnityEngine
         internal static IEnumerable<GameObject> Live() => objects.Where(o => !o.destroyed && o.activeInHierarchy);
 
         static IEnumerable<MonoBehaviour> Running() =>
-            Live().ToArray().SelectMany(o => o.components.OfType<MonoBehaviour>().ToArray()).Where(b => b.enabled);
+            Live().SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.enabled);
+
+        // Behaviours that have had Start, and are still active and enabled when their turn comes.
+        static void SendStarted(string message)
+        {
+            foreach (MonoBehaviour behaviour in Running().Where(b => b.started).ToArray())
+            {
+                if (behaviour.isActiveAndEnabled)
+                {
+                    Send(behaviour, message);
+                }
+            }
+        }
 
         /// <summary>One frame of the given length (before Time.timeScale).</summary>
         public static void Frame(float seconds)
@@ -123,13 +135,7 @@ namespace UnityEngine
                 }
             }
             Contacts();
-            foreach (MonoBehaviour behaviour in Running().Where(b => b.started).ToArray())
-            {
-                if (behaviour.isActiveAndEnabled)
-                {
-                    Send(behaviour, "Update");
-                }
-            }
+            SendStarted("Update");
             foreach (Routine routine in routines.ToArray())
             {
                 if (frame > routine.frame && time >= routine.time)
@@ -137,13 +143,7 @@ namespace UnityEngine
                     Step(routine);
                 }
             }
-            foreach (MonoBehaviour behaviour in Running().Where(b => b.started).ToArray())
-            {
-                if (behaviour.isActiveAndEnabled)
-                {
-                    Send(behaviour, "LateUpdate");
-                }
-            }
+            SendStarted("LateUpdate");
             foreach (GameObject gameObject in doomed.ToArray())
             {
                 Remove(gameObject);
