@@ -16,11 +16,11 @@ public class Commands
     readonly TextWriter screen;
     bool quit;
 
-    public Commands(string prefsFile, TextWriter screen)
+    public Commands(string prefsFile, TextWriter screen, string firstScene = null)
     {
         this.screen = screen;
         Host.Out = screen;
-        Host.Start(prefsFile, Scenes.buildOrder);
+        Host.Start(prefsFile, firstScene, Scenes.buildOrder);
     }
 
     public bool over => quit || Host.quit;
@@ -46,11 +46,11 @@ public class Commands
                 Host.Press(KeyCode.Escape);
                 Host.Frame(frame);
                 break;
-            case "tilt":
-                Host.Tilt(float.Parse(argument, CultureInfo.InvariantCulture));
+            case "tilt" when float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out float x):
+                Host.Tilt(x);
                 break;
-            case "wait":
-                int frames = (int)Math.Round(double.Parse(argument, CultureInfo.InvariantCulture) / frame);
+            case "wait" when double.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out double seconds):
+                int frames = (int)Math.Round(seconds / frame);
                 for (int i = 0; i < frames && !Host.quit; i++)
                 {
                     Host.Frame(frame);

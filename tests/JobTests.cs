@@ -120,7 +120,8 @@ public class JobTests : Play
     [Fact]
     public void PlayLoading_fills_its_bar_then_loads_its_stage()
     {
-        Application.LoadLevel("PlayLoading");
+        Restart("PlayLoading");
+        Assert.StartsWith("PlayLoading\n", Do("show"));
         Assert.Contains("percent: 50%", Do("wait 1", "show"));
         Assert.Contains("Stage_1\n", Do("wait 1.1", "show"));
     }

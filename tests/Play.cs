@@ -23,8 +23,11 @@ public abstract class Play : IDisposable
         Restart();
     }
 
-    /// <summary>Starts the program again, as a player would, on the same saved progress.</summary>
-    protected void Restart() => game = new Commands(prefs, screen);
+    /// <summary>
+    /// Starts the program again, as a player would, on the same saved progress, at the first scene or
+    /// at the one named.
+    /// </summary>
+    protected void Restart(string scene = null) => game = new Commands(prefs, screen, scene);
 
     /// <summary>Runs the command lines and gives back what they printed.</summary>
     protected string Do(params string[] lines)

@@ -45,9 +45,10 @@ namespace UnityEngine
         public static IEnumerable<GameObject> Objects => objects;
 
         /// <summary>
-        /// Starts afresh with the scenes in build order, progress kept in prefsFile, and scene 0 loaded.
+        /// Starts afresh with the scenes in build order, progress kept in prefsFile, and the scene named
+        /// first loaded, or scene 0 when first is null.
         /// </summary>
-        public static void Start(string prefsFile, params (string name, Action build)[] buildOrder)
+        public static void Start(string prefsFile, string first, params (string name, Action build)[] buildOrder)
         {
             scenes = buildOrder;
             PlayerPrefs.Open(prefsFile);
@@ -56,7 +57,7 @@ namespace UnityEngine
             keys.Clear();
             tilt = new Vector3(0, 0, 0);
             quit = false;
-            Load(0);
+            Load(first ?? scenes[0].name);
             LoadNow();
         }
 
