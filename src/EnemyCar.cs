@@ -91,11 +91,10 @@ public class EnemyCar : MonoBehaviour {
             nextbomb = true;
            
         }
-        // Outside the road bounds, -turn * -1 leaves turn unchanged, so the car keeps drifting
-        // until a collision sets turn again.
+        // Outside the road bounds the turn is pointed back towards the middle of the road.
         if (transform.position.x > 6.4 || transform.position.x < -6f)
         {
-            turn = -turn * -1;
+            turn = transform.position.x > 0 ? -Mathf.Abs(turn) : Mathf.Abs(turn);
            
         }
     }
@@ -122,9 +121,9 @@ public class EnemyCar : MonoBehaviour {
         }
         if (other.gameObject.tag == "rocket")
         {
-            // A rocket also sets the bullet counter to 6, so 15 more bullet hits would then finish
-            // the car.
-            blutcount = 6;
+            // A rocket also raises the bullet counter to at least 6, so at most 15 more bullet hits
+            // would then finish the car.
+            blutcount = Mathf.Max(blutcount, 6);
             print("rocket");
             HitRocket();
             Destroy(other.gameObject);

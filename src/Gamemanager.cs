@@ -332,6 +332,7 @@ public class Gamemanager : MonoBehaviour {
     {
         speed_1 = playerSControl.speed;
         playerSControl.speed = 0;
+        escape = true;
         hit_sound.PlayOneShot(button_sound);
         gamPlay_panal.SetActive(false);
         panal_pause.SetActive(true);
@@ -344,6 +345,7 @@ public class Gamemanager : MonoBehaviour {
         panal_pause.SetActive(false);
         Time.timeScale = 1;
         playerSControl.speed = speed_1;
+        escape = false;
     }
     /// <summary>
     /// truckSelected 1 to 6 picks the body and steering wheel and tells the player controller which

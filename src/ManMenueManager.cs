@@ -155,10 +155,11 @@ public class ManMenueManager : MonoBehaviour
     void Update()
     {
         // The Escape key walks back through the panels and the quit prompt using the menue, level
-        // and btns flags.
+        // and btns flags, from the main panel or from a stage panel that hides it.
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            if (man_panal.activeSelf == true)
+            if ((man_panal.activeSelf == true || Stages.activeSelf == true || stage_panal.activeSelf == true
+                || waterPanal.activeSelf == true || play_panal.activeSelf == true) && !txt_loading.activeSelf)
             {
                 if (stage_panal.activeSelf == true)
                 {
@@ -171,6 +172,10 @@ public class ManMenueManager : MonoBehaviour
                 {
                     man_panal.SetActive(true);
                     play_panal.SetActive(false);
+                    Stages.SetActive(false);
+                    waterPanal.SetActive(false);
+                    bacck_truck.SetActive(false);
+                    exitGame.SetActive(true);
                     menue = true;
                     level = false;
                     btns = false;

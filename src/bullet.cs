@@ -27,8 +27,9 @@ public class bullet : MonoBehaviour
     {
         if (other.gameObject.tag == "trafic")
         {
-            // The spark is a child object, so enabling it before Destroy lets it show for the
-            // frame the bullet is removed.
+            // The spark is a child of the bullet, so it is set loose first and stays when Destroy
+            // removes the bullet.
+            spark.transform.parent = null;
             spark.SetActive(true);
             Destroy(gameObject);
         }

@@ -204,7 +204,7 @@ public class playerControler : MonoBehaviour
             }
         }
 
-        playerBody.transform.rotation = Quaternion.Euler(new Vector3(transform.rotation.x, Input.acceleration.x * 25f, transform.rotation.y));
+        playerBody.transform.rotation = Quaternion.Euler(new Vector3(transform.eulerAngles.x, Input.acceleration.x * 25f, transform.eulerAngles.z));
 
 
         if (playerBody.transform.position.x > -6.5f && Input.acceleration.x < 0f)

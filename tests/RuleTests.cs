@@ -103,6 +103,7 @@ public class RuleTests : Play
         Hit(gun.rocketShot, other.gameObject, 1);
         Hit(gun.bullet, car.gameObject, 10);
         Assert.True(enemy.gameObject.activeInHierarchy && other.gameObject.activeInHierarchy && car.gameObject.activeInHierarchy);
+        Assert.Contains(Host.Objects, o => o.name == "spark" && o.activeInHierarchy);
 
         Hit(gun.bullet, enemy.gameObject, 1);
         Hit(gun.rocketShot, other.gameObject, 1);
@@ -117,6 +118,13 @@ public class RuleTests : Play
         Hit(gun.rocketShot, car.gameObject, 1);
         Do("wait 0.05");
         Assert.DoesNotContain(car.gameObject, Host.Objects);
+
+        // A hit drifts the enemy sideways; past the road's edge, before the wall, it turns back.
+        Transform drifting = Object.Instantiate(Truck.EnemyCar[0], new Vector3(6, 0, 100), Quaternion.identity);
+        Do("wait 0.05");
+        Hit(gun.bullet, drifting.gameObject, 1);
+        Do("wait 0.7");
+        Assert.InRange(drifting.position.x, -6f, 6.4f);
     }
 
     [Fact]

@@ -106,6 +106,10 @@ namespace UnityEngine
     public static class Mathf
     {
         public static int RoundToInt(float f) => (int)Math.Round(f);
+
+        public static float Abs(float f) => Math.Abs(f);
+
+        public static int Max(int a, int b) => Math.Max(a, b);
     }
 
     public static class Random
