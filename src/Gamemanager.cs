@@ -106,12 +106,10 @@ public class Gamemanager : MonoBehaviour {
             if (!escape)
             {
                 pause();
-                escape = true;
             }
             else
             {
                 Resume();
-                escape = false;
             }
            
         }
