@@ -41,7 +41,6 @@ public class EnemyCar : MonoBehaviour {
         // turn is applied per frame without deltaTime, so side drift depends on frame rate;
         // traficSpeed is scaled by deltaTime.
         transform.Translate (turn, 0, traficSpeed * Time.deltaTime);
-        Vector3 forward = transform.TransformDirection(Vector3.forward);
         // Positive means the enemy is ahead of the truck along z.
         float distanceFromtruc = transform.position.z - playerBody.position.z;
 
@@ -171,7 +170,7 @@ public class EnemyCar : MonoBehaviour {
     void HitCount()
     {
         print("enemy ko mara ha");
-        Transform fireefect2 = Instantiate(fireefect, new Vector3(transform.position.x, transform.position.y + 1, transform.position.z + 1), Quaternion.identity)as Transform;
+        Transform fireefect2 = Instantiate(fireefect, new Vector3(transform.position.x, transform.position.y + 1, transform.position.z + 1), Quaternion.identity);
         fireefect2.transform.parent = this.transform;
         blutcount=blutcount+1;
         if (blutcount > 20)
@@ -202,7 +201,7 @@ public class EnemyCar : MonoBehaviour {
         yield return new WaitForSeconds(delytime);
         nextbomb = false;
       
-           Transform bombCar = Instantiate(this.bomb, new Vector3(transform.position.x, transform.position.y + 1, transform.position.z), Quaternion.identity)as Transform;
+           Instantiate(this.bomb, new Vector3(transform.position.x, transform.position.y + 1, transform.position.z), Quaternion.identity);
     }
 
     /// <summary>
@@ -210,7 +209,7 @@ public class EnemyCar : MonoBehaviour {
     /// </summary>
     void HitRocket()
     {
-        Transform fireefect2 = Instantiate(fireefect, new Vector3(transform.position.x, transform.position.y + 1, transform.position.z + 1), Quaternion.identity)as Transform;
+        Transform fireefect2 = Instantiate(fireefect, new Vector3(transform.position.x, transform.position.y + 1, transform.position.z + 1), Quaternion.identity);
         fireefect2.transform.parent = this.transform;
         rockecount=rockecount+1;
         if (!destry && rockecount > 1)

@@ -135,7 +135,7 @@ public class traficAI : MonoBehaviour
     /// </summary>
     void HitCount()
     {
-        Transform g = (Transform)Instantiate(fireefect, new Vector3(target.position.x, target.position.y, target.position.z), Quaternion.identity );
+        Transform g = Instantiate(fireefect, new Vector3(target.position.x, target.position.y, target.position.z), Quaternion.identity );
         g.transform.parent = transform;
         hit++;
         if (hit > 10 && !destry)
@@ -157,7 +157,7 @@ public class traficAI : MonoBehaviour
 
     void HitRocket()
     {
-        Transform g = (Transform)Instantiate(fireefect, new Vector3(target.position.x, target.position.y, target.position.z), Quaternion.identity);
+        Transform g = Instantiate(fireefect, new Vector3(target.position.x, target.position.y, target.position.z), Quaternion.identity);
         g.transform.parent = transform;
         if (!destry)
         {

@@ -252,8 +252,6 @@ namespace UnityEngine
                 rotation = Quaternion.Euler(eulers) * rotation;
             }
         }
-
-        public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
     }
 
     public class RectTransform : Transform
