@@ -347,10 +347,10 @@ public class playerControler : MonoBehaviour
         int tCar = Random.Range(0, target.Length);
         Instantiate(trafic[rNumber], new Vector3(target[tCar].position.x, 0, target[tCar].position.z), Quaternion.identity);
         newtrafic = true;
-        StartCoroutine(trafic_instsnshate(sec));
+        StartCoroutine(trafic_time(sec));
     }
 
-    IEnumerator trafic_instsnshate(float sec)
+    IEnumerator trafic_time(float sec)
     {
         yield return new WaitForSeconds(sec);
         newtrafic = false;

@@ -135,8 +135,8 @@ public class traficAI : MonoBehaviour
     /// </summary>
     void HitCount()
     {
-        Transform g = Instantiate(fireefect, new Vector3(target.position.x, target.position.y, target.position.z), Quaternion.identity );
-        g.transform.parent = transform;
+        Transform fireefect2 = Instantiate(fireefect, new Vector3(target.position.x, target.position.y, target.position.z), Quaternion.identity );
+        fireefect2.transform.parent = transform;
         hit++;
         if (hit > 10 && !destry)
         {
@@ -157,8 +157,8 @@ public class traficAI : MonoBehaviour
 
     void HitRocket()
     {
-        Transform g = Instantiate(fireefect, new Vector3(target.position.x, target.position.y, target.position.z), Quaternion.identity);
-        g.transform.parent = transform;
+        Transform fireefect2 = Instantiate(fireefect, new Vector3(target.position.x, target.position.y, target.position.z), Quaternion.identity);
+        fireefect2.transform.parent = transform;
         if (!destry)
         {
             gamemanager.traficDestroied();
