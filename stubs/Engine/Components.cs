@@ -108,12 +108,6 @@ namespace UnityEngine
             Save();
         }
 
-        public static void DeleteAll()
-        {
-            values.Clear();
-            Save();
-        }
-
         static void Save() => File.WriteAllLines(file, values.Select(p => p.Key + "=" + p.Value));
     }
 }
